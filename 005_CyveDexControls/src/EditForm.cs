@@ -333,7 +333,7 @@ namespace CyveDex.Controls
 		{ 
 			// This converts the overlay point into panel coordinates before the hit test.
 			Point p = new Point (X - frame.DisplayRectangle.Left, Y - frame.DisplayRectangle.Top);
-			Control child = frame.panel.GetChildAtPoint(p);
+			Control child = frame.panel.GetChildAtPoint(p) as Control;
 			return FindCEI(child);
 		} 
 		//---------------------------------------------------------------
@@ -2730,7 +2730,7 @@ namespace CyveDex.Controls
 
 			if (item != null)
 			{ 
-				Control ctrl = frame.Add (item.Index);
+				Control ctrl = frame.Add (item.Index) as Control;
 
 				if (ctrl != null)
 				{

@@ -1,0 +1,83 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace FrameDemonstration.Tests
+{
+	/// <summary>
+	/// The base of every test. The program finds its files in Application.StartupPath, which Mono
+	/// takes from the command line: under dotnet test that is the SDK's test host, so the tests
+	/// point it at their own folder, which holds the whole program.
+	/// </summary>
+	public abstract class ProgramTest
+	{
+		[DllImport("__Internal")]
+		static extern int mono_runtime_set_main_args(int argc, string[] argv);
+
+		static ProgramTest()
+		{
+			mono_runtime_set_main_args(1, new[] { Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FrameDemonstration.exe") });
+		}
+	}
+
+	/// <summary>
+	/// Reaches the program's private parts and runs its message loop for a while.
+	/// </summary>
+	static class Ui
+	{
+		const BindingFlags All = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+		public static T Get<T>(object target, string name)
+		{
+			for (Type type = target.GetType(); type != null; type = type.BaseType)
+			{
+				FieldInfo field = type.GetField(name, All | BindingFlags.DeclaredOnly);
+				if (field != null)
+					return (T) field.GetValue(target);
+				PropertyInfo property = type.GetProperty(name, All | BindingFlags.DeclaredOnly);
+				if (property != null)
+					return (T) property.GetValue(target, null);
+			}
+			throw new MissingMemberException(target.GetType().Name, name);
+		}
+
+		public static object Call(object target, string name, params object[] arguments)
+		{
+			for (Type type = target.GetType(); type != null; type = type.BaseType)
+			{
+				foreach (MethodInfo method in type.GetMethods(All | BindingFlags.DeclaredOnly))
+				{
+					if (method.Name == name && method.GetParameters().Length == arguments.Length)
+						return method.Invoke(target, arguments);
+				}
+			}
+			throw new MissingMethodException(target.GetType().Name, name);
+		}
+
+		public static void Pump(int milliseconds)
+		{
+			int end = Environment.TickCount + milliseconds;
+			do
+			{
+				Application.DoEvents();
+				Thread.Sleep(10);
+			}
+			while (Environment.TickCount < end);
+		}
+
+		// The main form as Main creates it, shown.
+		public static FrameDemo Start()
+		{
+			FrameDemo demo = new FrameDemo();
+			demo.Show();
+			Pump(200);
+			return demo;
+		}
+	}
+}
