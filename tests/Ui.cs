@@ -71,6 +71,31 @@ namespace FrameDemonstration.Tests
 			while (Environment.TickCount < end);
 		}
 
+		// The first control under root, its own children first, that matches.
+		public static T Find<T>(Control root, Predicate<T> match) where T : Control
+		{
+			foreach (Control child in root.Controls)
+			{
+				T found = (child is T && match((T) child)) ? (T) child : Find(child, match);
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+
+		public static void Click(Control ctrl, int x, int y)
+		{
+			MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
+			Call(ctrl, "OnMouseDown", e);
+			Call(ctrl, "OnMouseUp", e);
+		}
+
+		public static void Type(Control ctrl, string keys)
+		{
+			foreach (char key in keys)
+				Call(ctrl, "OnKeyPress", new KeyPressEventArgs(key));
+		}
+
 		// The main form as Main creates it, shown.
 		public static FrameDemo Start()
 		{
