@@ -55,6 +55,14 @@ namespace CyveDex.Controls
 	public partial class EditForm
 	{
 		//---------------------------------------------------------------
+		protected override void OnLoad (EventArgs e)
+		{
+			// The overlay must cover its frame exactly. Mono scales a form that has a base size
+			// for its font as it loads, before OnLoad.
+			this.Size = frame.Size;
+			base.OnLoad (e);
+		}
+		//---------------------------------------------------------------
 		protected override void OnMouseDown (MouseEventArgs e)
 		{
 			base.OnMouseDown (e);
@@ -73,6 +81,12 @@ namespace CyveDex.Controls
 			{
 				dragObject = this.PointToChild (e.X, e.Y);
 				moving = true;
+			}
+
+			if (e.Button == MouseButtons.Right)
+			{
+				// OnMouseUp shows the menu itself, once the selection is made, and puts it back.
+				this.ContextMenu = null;
 			}
 
 			if (dragObject != null)

@@ -2484,7 +2484,7 @@ namespace CyveDex.Controls
 			menu.MenuItems [4].Enabled = undoInfo.Count > 0;
 			// Paste is enabled only when the clipboard holds the custom "FrameFormat" data written
 			// by Copy.
-			menu.MenuItems [18].Enabled = Clipboard.GetDataObject().GetDataPresent ("FrameFormat");
+			menu.MenuItems [18].Enabled = Clipboard.ContainsData ("FrameFormat");
 			menu.MenuItems [16].Enabled = selectionExists;
 			menu.MenuItems [17].Enabled = selectionExists;
 			menu.MenuItems [19].Enabled = selectionExists;
@@ -2617,7 +2617,7 @@ namespace CyveDex.Controls
 			} 
 
 			IDataObject data = Clipboard.GetDataObject();
-			if (data.GetDataPresent ("FrameFormat", false))
+			if (Clipboard.ContainsData ("FrameFormat"))
 			{ 
 				object fileInfo = data.GetData ("FrameFormat", false);
 				CodeCompileUnit CCU = fileInfo as CodeCompileUnit;
