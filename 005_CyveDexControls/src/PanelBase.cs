@@ -18,6 +18,8 @@ namespace CyveDex.Controls
 	/// </summary>
 	public class PanelBase : Panel
 	{
+		// The properties a control takes from its parent unless they are set on it.
+		private static readonly string[] ambientProperties = { "BackColor", "ForeColor", "Font" };
 		private System.ComponentModel.Container components = new System.ComponentModel.Container();
 		private ObjectSearchEventHandler searchHdlr;
 
@@ -222,10 +224,15 @@ namespace CyveDex.Controls
 					new CodeArrayCreateExpression(typeof(System.Windows.Forms.Control), children))));
 			}
 
+			System.Windows.Forms.Control ctrl = value as System.Windows.Forms.Control;
 			foreach (PropertyDescriptor property in TypeDescriptor.GetProperties(value))
 			{
-				if (property.SerializationVisibility == DesignerSerializationVisibility.Hidden || property.Name == "Controls"
-					|| !property.ShouldSerializeValue(value))
+				bool changed = property.ShouldSerializeValue(value);
+				// Mono judges the ambient properties by their default, not by whether they were set:
+				// one the control does not share with its parent was set on it.
+				if (ctrl != null && ctrl.Parent != null && Array.IndexOf(ambientProperties, property.Name) >= 0)
+					changed = !Equals(property.GetValue(value), TypeDescriptor.GetProperties(ctrl.Parent)[property.Name].GetValue(ctrl.Parent));
+				if (property.SerializationVisibility == DesignerSerializationVisibility.Hidden || property.Name == "Controls" || !changed)
 					continue;
 				CodeExpression at = new CodePropertyReferenceExpression(target, property.Name);
 				if (property.SerializationVisibility == DesignerSerializationVisibility.Content)
