@@ -1298,9 +1298,9 @@ namespace FrameDemonstration
 						if (button == cmdShowProperties)
 							cmdShowStdFrameInfo.Text = "Information >>";
 
-				// ToString on Tag throws if Tag is null; the designer sets this browser's Tag to
-				// an empty string.
-				if (browsePropertiesInfo.Tag.ToString() == "Visible")
+				// ToString on Tag throws if Tag is null; the designer sets this group's Tag to
+				// "Hidden", and cmdShowProperties_Click records "Visible" in it.
+				if (groupTabProperties.Tag.ToString() == "Visible")
 					cmdShowProperties.Text = "Properties <<";
 				else
 					cmdShowStdFrameInfo.Text = label;
@@ -1312,6 +1312,7 @@ namespace FrameDemonstration
 			}
             // Update other information buttons
             cmdShowDragDropInfo.Text = label;
+            cmdShowUserInfo.Text = label;
 		}
 
 		#region Option/Property Setup on Frames
