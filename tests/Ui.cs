@@ -47,6 +47,20 @@ namespace FrameDemonstration.Tests
 			throw new MissingMemberException(target.GetType().Name, name);
 		}
 
+		public static void Set(object target, string name, object value)
+		{
+			for (Type type = target.GetType(); type != null; type = type.BaseType)
+			{
+				FieldInfo field = type.GetField(name, All | BindingFlags.DeclaredOnly);
+				if (field != null)
+				{
+					field.SetValue(target, value);
+					return;
+				}
+			}
+			throw new MissingMemberException(target.GetType().Name, name);
+		}
+
 		public static object Call(object target, string name, params object[] arguments)
 		{
 			for (Type type = target.GetType(); type != null; type = type.BaseType)

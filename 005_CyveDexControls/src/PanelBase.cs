@@ -22,6 +22,7 @@ namespace CyveDex.Controls
 		private static readonly string[] ambientProperties = { "BackColor", "ForeColor", "Font" };
 		private System.ComponentModel.Container components = new System.ComponentModel.Container();
 		private ObjectSearchEventHandler searchHdlr;
+		private bool connected;
 
 		public event ObjectSearchEventHandler ObjectSearch;
 		public event Frame.GetAddListEventHandler GetAddList;
@@ -48,7 +49,12 @@ namespace CyveDex.Controls
 		protected override void OnControlAdded(ControlEventArgs e)
 		{
 			if (e.Control is Control)
+			{
 				((Control) e.Control).ObjectSearch += searchHdlr;
+				// A control added, pasted or put back while the panel is connected is connected too.
+				if (connected)
+					((Control) e.Control).Connect();
+			}
 			base.OnControlAdded(e);
 		}
 
@@ -96,6 +102,7 @@ namespace CyveDex.Controls
 
 		public void Connect()
 		{
+			connected = true;
 			foreach (System.Windows.Forms.Control ctrl in Controls)
 			{
 				if (ctrl is Control)
@@ -105,6 +112,7 @@ namespace CyveDex.Controls
 
 		public void Disconnect()
 		{
+			connected = false;
 			foreach (System.Windows.Forms.Control ctrl in Controls)
 			{
 				if (ctrl is Control)
