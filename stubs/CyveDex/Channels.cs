@@ -86,6 +86,27 @@ namespace CyveDex.Channels
 		}
 	}
 
+	/// <summary>
+	/// A numeric channel whose values lie between its Minimum and Maximum.
+	/// </summary>
+	public class RangeChannel : NumericChannel
+	{
+		private double minimum = 0;
+		private double maximum = 100;
+
+		public double Minimum
+		{
+			get{ return minimum;}
+			set{ minimum = value;}
+		}
+
+		public double Maximum
+		{
+			get{ return maximum;}
+			set{ maximum = value;}
+		}
+	}
+
 	public class InfoChannel : Channel
 	{
 		private string value = "";
@@ -160,22 +181,8 @@ namespace CyveDex.Logic.Channels
 {
 	using CyveDex.Channels;
 
-	public class NumericVariable : NumericChannel
+	public class NumericVariable : RangeChannel
 	{
-		private double minimum = 0;
-		private double maximum = 100;
-
-		public double Minimum
-		{
-			get{ return minimum;}
-			set{ minimum = value;}
-		}
-
-		public double Maximum
-		{
-			get{ return maximum;}
-			set{ maximum = value;}
-		}
 	}
 
 	public class TextVariable : InfoChannel
@@ -237,24 +244,10 @@ namespace CyveDex.Servers.Simulate
 	/// A periodic source: its value runs between Minimum and Maximum once every Period seconds,
 	/// shifted by Phase seconds, and is taken from the clock when read.
 	/// </summary>
-	public abstract class Wave : NumericChannel
+	public abstract class Wave : RangeChannel
 	{
-		private double minimum = 0;
-		private double maximum = 100;
 		private double period = 10;
 		private double phase = 0;
-
-		public double Minimum
-		{
-			get{ return minimum;}
-			set{ minimum = value;}
-		}
-
-		public double Maximum
-		{
-			get{ return maximum;}
-			set{ maximum = value;}
-		}
 
 		public double Period
 		{
@@ -277,7 +270,7 @@ namespace CyveDex.Servers.Simulate
 			{
 				double seconds = DateTime.UtcNow.Ticks / (double) TimeSpan.TicksPerSecond + phase;
 				double fraction = (seconds / period) % 1.0;
-				return minimum + (maximum - minimum) * Shape(fraction);
+				return Minimum + (Maximum - Minimum) * Shape(fraction);
 			}
 		}
 	}
@@ -306,27 +299,13 @@ namespace CyveDex.Servers.Simulate
 		}
 	}
 
-	public class Noise : NumericChannel
+	public class Noise : RangeChannel
 	{
 		private static Random random = new Random();
-		private double minimum = 0;
-		private double maximum = 1;
-
-		public double Minimum
-		{
-			get{ return minimum;}
-			set{ minimum = value;}
-		}
-
-		public double Maximum
-		{
-			get{ return maximum;}
-			set{ maximum = value;}
-		}
 
 		public override double Value
 		{
-			get{ return minimum + (maximum - minimum) * random.NextDouble();}
+			get{ return Minimum + (Maximum - Minimum) * random.NextDouble();}
 		}
 	}
 
