@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using CyveDex.Channels;
 using CyveDex.Controls;
@@ -104,6 +105,7 @@ namespace FrameDemonstration.Tests
 				Ui.Call(display, "OnDragDrop", new DragEventArgs(data, 0, 0, 0, DragDropEffects.All, DragDropEffects.Copy));
 				Ui.Pump(700);
 				Assert.Equal("Engine Speed", display.Source);
+				Assert.Single(list.Items.Cast<ListViewItem>(), item => item.Text == "Road Speed" && item.SubItems[5].Text == "Road Speed");
 				Assert.Matches(@"^\d+\.\d{8}$", display.Text);
 			}
 		}

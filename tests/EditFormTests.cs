@@ -14,7 +14,7 @@ namespace FrameDemonstration.Tests
 	/// </summary>
 	public class EditFormTests : ProgramTest, System.IDisposable
 	{
-		const int Exit = 0, Undo = 4, Add = 6, AddComponent = 7, SelectAll = 9, Align = 11, Stack = 13,
+		const int Exit = 0, Undo = 4, Add = 6, AddComponent = 7, SelectAll = 9, Align = 11, Stack = 13, Layout = 14,
 			Copy = 17, Paste = 18, Delete = 19, Properties = 21;
 
 		readonly FrameDemo demo;
@@ -120,6 +120,29 @@ namespace FrameDemonstration.Tests
 			Assert.Equal(new Point(213, 16), force.Location);
 			Key(Keys.Right);
 			Assert.Equal(220, force.Left);
+		}
+
+		[Fact]
+		public void LayoutSnapsTheSelectionToTheGridAndBringsItToTheFront()
+		{
+			Drag(At(255, 20), At(255, 20));
+			force.Location = new Point(203, 13);
+			force.Size = new Size(115, 27);
+			Menu(Layout).MenuItems[0].PerformClick();
+			Assert.Equal(new Rectangle(200, 16, 110, 22), force.Bounds);
+			Menu(Layout).MenuItems[4].PerformClick();
+			Assert.Equal(0, frame.Panel.Controls.IndexOf(force));
+		}
+
+		[Fact]
+		public void ARightButtonBandSelectsWhatItTouchesAndGivesTheMenuBack()
+		{
+			Ui.Call(edit, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, At(143, 3).X, At(143, 3).Y, 0));
+			Ui.Call(edit, "OnMouseMove", new MouseEventArgs(MouseButtons.Right, 0, At(160, 20).X, At(160, 20).Y, 0));
+			Ui.Call(edit, "OnMouseUp", new MouseEventArgs(MouseButtons.Right, 1, At(160, 20).X, At(160, 20).Y, 0));
+			Assert.Same(Label("Force:"), Selected);
+			Assert.False((bool) Ui.Call(edit, "MultipleItemsSelected"));
+			Assert.Same(Ui.Get<ContextMenu>(edit, "menu"), edit.ContextMenu);
 		}
 
 		[Fact]

@@ -202,7 +202,7 @@ namespace FrameDemonstration
 
             configuration.Children.Add("Road Speed", new NumericExpression());
             (configuration.Channels.GetChannel("Road Speed") as NumericExpression).Text = "RoadSpeedSetpoint + Noise";
-            ConfigureChannelDetails(configuration.Channels.GetChannel("Road Speed") as NumericChannel, "Wind Speed Setpoint", 0, 60, "Road Speed", "m/s", 2, listViewChannels);
+            ConfigureChannelDetails(configuration.Channels.GetChannel("Road Speed") as NumericChannel, "Road Speed", 0, 60, "Road Speed", "m/s", 2, listViewChannels);
 
 			// Status Channels
             configuration.Children.Add("Engine On", new TriangleWave());
