@@ -91,18 +91,13 @@ namespace FrameDemonstration.Tests
 				ListView list = Ui.Get<ListView>(demo, "listViewChannels");
 				Frame frame = Ui.Get<Frame>(demo, "frameDragDrop");
 				Display display = Ui.Find<Display>(frame, d => d.Location.Y == 64);
-				ListViewItem row = null;
-				foreach (ListViewItem item in list.Items)
-				{
-					if (item.Text == "Engine Speed")
-						row = item;
-				}
+				ListViewItem row = list.Items.Cast<ListViewItem>().First(item => item.Text == "Engine Speed");
 				// The drag starts from the row under the pointer, as the list's MouseDown does.
 				list.EnsureVisible(row.Index);
 				DataObject data = (DataObject) Ui.Call(demo, "getSelectedListViewItem", list,
 					new MouseEventArgs(MouseButtons.Left, 1, row.Bounds.X + 5, row.Bounds.Y + 3, 0));
 
-				Ui.Call(display, "OnDragDrop", new DragEventArgs(data, 0, 0, 0, DragDropEffects.All, DragDropEffects.Copy));
+				Ui.Drop(display, data);
 				Ui.Pump(700);
 				Assert.Equal("Engine Speed", display.Source);
 				Assert.Single(list.Items.Cast<ListViewItem>(), item => item.Text == "Road Speed" && item.SubItems[5].Text == "Road Speed");
@@ -120,8 +115,7 @@ namespace FrameDemonstration.Tests
 				Display display = Ui.Find<Display>(frame, d => d.Location.Y == 128);
 				NumericChannel channel = (NumericChannel) Ui.Get<Configuration>(demo, "configuration").Channels.GetChannel("UserChannel");
 
-				Ui.Call(display, "OnDragDrop", new DragEventArgs(new DataObject(DataFormats.Text, "UserChannel"), 0, 0, 0,
-					DragDropEffects.All, DragDropEffects.Copy));
+				Ui.Drop(display, new DataObject(DataFormats.Text, "UserChannel"));
 				Ui.Click(slider, slider.Width / 2, slider.Height / 2);
 				double half = channel.Value;
 				Ui.Click(slider, slider.Width - 20, slider.Height / 2);

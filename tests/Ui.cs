@@ -104,6 +104,12 @@ namespace FrameDemonstration.Tests
 			Call(ctrl, "OnMouseUp", e);
 		}
 
+		// A drop of data on a control, as a drag from the channel list ends.
+		public static void Drop(Control ctrl, IDataObject data)
+		{
+			Call(ctrl, "OnDragDrop", new DragEventArgs(data, 0, 0, 0, DragDropEffects.All, DragDropEffects.Copy));
+		}
+
 		public static void Type(Control ctrl, string keys)
 		{
 			foreach (char key in keys)
