@@ -135,11 +135,11 @@ namespace FrameDemonstration.Tests
 				NumericChannel channel1 = (NumericChannel) configuration.Channels.GetChannel("Channel1");
 				SliderMultiNeedle sliders = Ui.Get<SliderMultiNeedle>(demo, "sliderUserFrameInputs");
 				Dial dial = (Dial) Ui.Get<Frame>(demo, "frameUser").Panel.Controls[0];
+				// The value the dial's needle is drawn at.
 				Ui.Pump(600);
-				double seen = channel1.Value;
+				double seen = Ui.Get<double>(dial.Needle, "value");
 				Ui.Pump(700);
-				Assert.NotEqual(seen, channel1.Value);
-				Assert.Equal("Channel1", dial.Needle.Source);
+				Assert.NotEqual(seen, Ui.Get<double>(dial.Needle, "value"));
 
 				// The needle is taken where it stands (the track runs 10 pixels in from each side)
 				// and dragged to the low end.
@@ -151,6 +151,7 @@ namespace FrameDemonstration.Tests
 				seen = channel1.Value;
 				Ui.Pump(700);
 				Assert.Equal(seen, channel1.Value);
+				Assert.Equal(seen, Ui.Get<double>(dial.Needle, "value"));
 				Assert.InRange(seen, 0, 20);
 			}
 		}

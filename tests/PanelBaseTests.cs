@@ -55,11 +55,13 @@ namespace FrameDemonstration.Tests
 			Assert.Equal(new Point(96, 8), moved.Location);
 			Assert.Equal(UpdateSpeeds.Fast, moved.UpdateSpeed);
 			Assert.True(moved.Font.Bold);
-			Assert.Equal("Wind Speed", Ui.Find<Slider>(reloaded, s => s.Needle.Source == "Wind Speed").Needle.Source);
+			Assert.Equal(0.45, Ui.Find<Slider>(reloaded, s => s.Needle.Source == "Wind Speed").Needle.FillStart);
 			Indicator fanOn = Ui.Find<Indicator>(reloaded, i => i.Source == "Fan On");
 			Assert.Equal(2, fanOn.States.Count);
 			Assert.Equal(Color.Green, fanOn.States[1].BackColor);
-			Assert.Equal(8, nested.HorizontalGrid.Pixels);
+			Grid grid = ((Frame) reloaded.Panel.Controls[0]).HorizontalGrid;
+			Assert.False(grid.Snap);
+			Assert.Equal(20, grid.Size);
 
 			// Still bound: the control finds its channel up through both frames.
 			NumericVariable speed = new NumericVariable();
@@ -89,6 +91,10 @@ namespace FrameDemonstration.Tests
 			frame.PanelName = Path.Combine(folder, "Broken.dll");
 			Assert.Same(panel, frame.Panel);
 			Assert.False(File.Exists(Path.Combine(folder, "Broken.dll")));
+
+			// Neither a library nor a source: nothing is built and the panel stays.
+			frame.PanelName = Path.Combine(folder, "Missing.dll");
+			Assert.Same(panel, frame.Panel);
 		}
 
 		[Fact]

@@ -127,6 +127,8 @@ namespace CyveDex.Controls
 			string folder = Application.StartupPath;
 			sourceFile = Path.Combine(folder, sourceFile);
 			dllFile = Path.Combine(folder, dllFile);
+			if (!File.Exists(sourceFile))
+				return false;
 
 			CompilerParameters options = new CompilerParameters(new string[] { "System.dll", "System.Drawing.dll",
 				"System.Windows.Forms.dll", "System.Xml.dll", Path.Combine(folder, "CyveDex.dll"),

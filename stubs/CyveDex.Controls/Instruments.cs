@@ -541,6 +541,14 @@ namespace CyveDex.Controls
 			Invalidate();
 		}
 
+		// Typed text that was never applied is dropped, as Escape drops it.
+		protected override void OnLostFocus(EventArgs e)
+		{
+			base.OnLostFocus(e);
+			editText = null;
+			Invalidate();
+		}
+
 		protected override void Repaint(bool FullRedraw, Graphics g)
 		{
 			base.Repaint(FullRedraw, g);
