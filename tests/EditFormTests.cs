@@ -110,6 +110,14 @@ namespace FrameDemonstration.Tests
 			Drag(At(312, 34), At(332, 44));
 			Assert.Equal(new Point(200, 8), force.Location);
 			Assert.Equal(new Size(126, 30), force.Size);
+
+			// The top handle of a control docked to the bottom sizes it upwards.
+			force.Dock = DockStyle.Bottom;
+			int height = force.Height;
+			Drag(At(250, force.Top + 5), At(250, force.Top + 5));
+			Rectangle north = Ui.Get<Rectangle[]>(Ui.Get<object>(edit, "currentSelection"), "handles")[1];
+			Drag(new Point(north.X + 3, north.Y + 3), new Point(north.X + 3, north.Y - 13));
+			Assert.Equal(height + 16, force.Height);
 		}
 
 		[Fact]
@@ -236,6 +244,11 @@ namespace FrameDemonstration.Tests
 			Menu(SelectAll).PerformClick();
 			Menu(Properties).PerformClick();
 			Assert.Equal(16, Ui.Get<PropertyGrid>(explorer, "grid").SelectedObjects.Length);
+
+			// A new panel drops the selection made on the old one.
+			frame.PanelName = frame.PanelName;
+			Menu(Properties).PerformClick();
+			Assert.Same(frame, Ui.Get<PropertyGrid>(explorer, "grid").SelectedObject);
 
 			Menu(Exit).PerformClick();
 			Assert.False(Ui.Get<bool>(frame, "editMode"));

@@ -805,7 +805,7 @@ namespace CyveDex.Controls
 
 			if (resizeNorth)
 			{ 
-				if (MaxLeft > 0 || MaxWidth > 0)
+				if (MaxUp > 0 || MaxHeight > 0)
 				{ 
 					bool success = true;
 					// As with a move, the target is worked out from the reference captured at drag
@@ -2598,7 +2598,8 @@ namespace CyveDex.Controls
 				data = new DataObject ("FrameFormat", unit);
 				Clipboard.SetDataObject (data);
 				busy = false;
-				this.SetCursor (Cursor.Position.X, Cursor.Position.Y);
+				Point p = PointToClient (Cursor.Position);
+				this.SetCursor (p.X, p.Y);
 			} 
 		} 
 		//---------------------------------------------------------------
@@ -2718,7 +2719,8 @@ namespace CyveDex.Controls
 					} 
 				
 					busy = false;
-					this.SetCursor (Cursor.Position.X, Cursor.Position.Y);
+					p = PointToClient (Cursor.Position);
+					this.SetCursor (p.X, p.Y);
 				} 
 			} 
 		} 
@@ -2854,23 +2856,27 @@ namespace CyveDex.Controls
 			Cursor = Cursors.WaitCursor;
 			frame.SavePanel();
 			busy = false;
-			this.SetCursor (Cursor.Position.X, Cursor.Position.Y);
+			Point p = PointToClient (Cursor.Position);
+			this.SetCursor (p.X, p.Y);
 		} 
 		//---------------------------------------------------------------
 		private void OnPropertyChanged (object sender, PropertyChangedEventArgs e)
 		{
-			// When the frame swaps in a new panel, the edit list and undo history are rebuilt for
-			// it. Old records refer to controls that are no longer on screen.
+			// When the frame swaps in a new panel, the selection is dropped and the edit list and
+			// undo history are rebuilt for it. Old records refer to controls that are no longer on
+			// screen.
 			if (e.PropertyName == "Panel")
 			{ 
 				frame.panel.ControlAdded += addedHdlr;
 				frame.panel.ControlRemoved += removedHdlr;
+				this.ClearSelections();
 				ctrlInfo.Clear();
 				for (int i = 0; i < frame.panel.Controls.Count; i++)
 				{
 					ctrlInfo.Add (new EditForm.ControlEditInfo(frame.panel.Controls[i], false));
 				}
 				undoInfo.Clear();
+				this.DrawHandles();
 			}
 		} 
 		//---------------------------------------------------------------
