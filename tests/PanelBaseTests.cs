@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -92,9 +93,17 @@ namespace FrameDemonstration.Tests
 			Assert.Same(panel, frame.Panel);
 			Assert.False(File.Exists(Path.Combine(folder, "Broken.dll")));
 
-			// Neither a library nor a source: nothing is built and the panel stays.
+			// Neither a library nor a source: nothing is built and the panel stays. A subscriber
+			// asked for the add lists that has none leaves them empty.
+			frame.GetAddList += delegate(out ArrayList controls, out ArrayList components, out string[] references)
+			{
+				controls = components = null;
+				references = null;
+			};
 			frame.PanelName = Path.Combine(folder, "Missing.dll");
 			Assert.Same(panel, frame.Panel);
+			Assert.Null(frame.Add("Display"));
+			Assert.Null(frame.AddComponent("Variable"));
 		}
 
 		[Fact]

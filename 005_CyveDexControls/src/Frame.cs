@@ -763,7 +763,10 @@ namespace CyveDex.Controls
 					// .cs extension, so FireGetAddList runs first to fill referenceList from
 					// GetAddList subscribers when no add list file has been read.
 					if (!PanelBase.CreateDllFromSource(Path.ChangeExtension(newName, ".cs"), newName, referenceList))
-						return null;						
+					{
+						File.Delete(tempFile);
+						return null;
+					}
 				}
 				try
 				{
@@ -862,11 +865,11 @@ namespace CyveDex.Controls
 				string[] References;
 				d(out AddList, out ComponentAddList, out References);
 				addList.Clear();
-				// The event's lists replace the fields outright, so a subscriber that returns null
-				// leaves them null; Add, AddComponent and the next call here then depend on that.
-				addList = AddList;
+				// The event's lists replace the fields outright; a null list from a subscriber
+				// becomes an empty one.
+				addList = (AddList == null) ? new ArrayList() : AddList;
 				componentAddList.Clear();
-				componentAddList = ComponentAddList;
+				componentAddList = (ComponentAddList == null) ? new ArrayList() : ComponentAddList;
 				referenceList = References;
 			}
 		}
