@@ -136,7 +136,7 @@ namespace CyveDex.Panel
 			
 			Display Display5 = new Display();
 			{
-				Display5.Location = new System.Drawing.Point(312, 112);
+				Display5.Location = new System.Drawing.Point(312, 104);
 				Display5.Name = "Display2";
 				Display5.Size = new System.Drawing.Size(30, 24);
 				Display5.BorderColor = System.Drawing.SystemColors.Control;

@@ -39,6 +39,7 @@ namespace CyveDex.Controls
    public class DllNameEditor : System.Windows.Forms.Design.FileNameEditor
       {
       private string initialDir = Application.StartupPath;
+      private OpenFileDialog dialog;
 
       public override object EditValue(System.ComponentModel.ITypeDescriptorContext context, IServiceProvider provider, object value)
          {
@@ -47,6 +48,11 @@ namespace CyveDex.Controls
          if (context != null && context.Instance is Frame)
             {
             this.initialDir = ((Frame)context.Instance).SystemDirectory;
+            }
+         // The base class makes its dialog once, so a later edit points it at the directory again.
+         if (this.dialog != null)
+            {
+            this.dialog.InitialDirectory = this.initialDir;
             }
          object result = base.EditValue(context, provider, value);
          if (result == null)
@@ -69,6 +75,7 @@ namespace CyveDex.Controls
          openFileDialog.CheckFileExists = false;
          openFileDialog.Filter = "Dll files (*.dll)|*.dll|All files (*.*)|*.*";
          openFileDialog.InitialDirectory = this.initialDir;
+         this.dialog = openFileDialog;
          }
       }
    #endregion
