@@ -130,7 +130,7 @@ namespace CyveDex.Controls
 		//---------------------------------------------------------------
 		private void InitialiseMenu ()
 		{
-			MenuItem[] binders = null;
+			MenuItem[] addList = null;
 			MenuItem[] componentAddList = null;
 			MenuItem[] alignList = new MenuItem [6];
 			MenuItem[] sizeList = new MenuItem [3];
@@ -139,11 +139,11 @@ namespace CyveDex.Controls
 
 			if (frame.addList != null)
 			{
-				binders = new MenuItem [frame.addList.Count];
+				addList = new MenuItem [frame.addList.Count];
 
-				for (int i = 0; i < binders.Length; i++)
+				for (int i = 0; i < addList.Length; i++)
 				{
-					binders [i] = new MenuItem(((Addable)frame.addList[i]).Name, new EventHandler (OnClickAddable));
+					addList [i] = new MenuItem(((Addable)frame.addList[i]).Name, new EventHandler (OnClickAddable));
 				} 
 			}
 
@@ -190,7 +190,7 @@ namespace CyveDex.Controls
 							   new MenuItem("-"),
 							   new MenuItem("&Undo", new EventHandler (OnClickUndo), Shortcut.CtrlZ),
 							   new MenuItem("-"),
-							   new MenuItem("A&dd", binders),
+							   new MenuItem("A&dd", addList),
 							   new MenuItem("Add Component", componentAddList),
 							   new MenuItem("-"),
 							   new MenuItem("Select &All", new EventHandler (OnClickSelectAll), Shortcut.CtrlA),
@@ -209,7 +209,7 @@ namespace CyveDex.Controls
 
 			// An empty add list leaves its submenu item present but disabled, so the fixed indices
 			// stay valid.
-			if (binders == null)
+			if (addList == null)
 			{ 
 				List [6].Enabled = false;
 			} 
@@ -768,9 +768,9 @@ namespace CyveDex.Controls
 		private void DoResize (int X, int Y)
 		{ 
 			bool resizeNorth = false, resizeSouth = false, resizeEast = false, resizeWest = false;
-			int OrigLeft, OrigTop, XDiff, YDiff;
+			int NewLeft, NewTop, XDiff, YDiff;
 			int MaxLeft, MaxRight, MaxWidth, MaxUp, MaxDown, MaxHeight;
-			int NewSize, NewEnd;
+			int NewWidth, NewHeight;
 			int HGridPixels = frame.HorizontalGrid.Pixels;
 			int VGridPixels = frame.VerticalGrid.Pixels;
 
@@ -798,10 +798,10 @@ namespace CyveDex.Controls
 			XDiff = X - dragStartPoint.X;
 			YDiff = Y - dragStartPoint.Y;
 			this.GetMaxResizing (out MaxLeft, out MaxRight, out MaxWidth, out MaxUp, out MaxDown, out MaxHeight);
-			OrigLeft = currentSelection.ctrl.Location.X;
-			OrigTop = currentSelection.ctrl.Location.Y;
-			NewSize = currentSelection.ctrl.Size.Width;
-			NewEnd = currentSelection.ctrl.Size.Height;
+			NewLeft = currentSelection.ctrl.Location.X;
+			NewTop = currentSelection.ctrl.Location.Y;
+			NewWidth = currentSelection.ctrl.Size.Width;
+			NewHeight = currentSelection.ctrl.Size.Height;
 
 			if (resizeNorth)
 			{ 
@@ -810,37 +810,37 @@ namespace CyveDex.Controls
 					bool success = true;
 					// As with a move, the target is worked out from the reference captured at drag
 					// start, not from the current bounds.
-					OrigTop = dragReferencePoint.Y + YDiff;
-					NewEnd = dragReferenceSize.Height - YDiff;
+					NewTop = dragReferencePoint.Y + YDiff;
+					NewHeight = dragReferenceSize.Height - YDiff;
 
 					if (VGridPixels > 1)
 					{ 
-						success = this.StartToGrid (ref OrigTop, ref NewEnd, 0, frame.panel.DisplayRectangle.Top, VGridPixels);
+						success = this.StartToGrid (ref NewTop, ref NewHeight, 0, frame.panel.DisplayRectangle.Top, VGridPixels);
 					} 
 
 					if (!success)
 					{ 
-						OrigTop = currentSelection.ctrl.Location.Y;
-						NewEnd = currentSelection.ctrl.Size.Height;
+						NewTop = currentSelection.ctrl.Location.Y;
+						NewHeight = currentSelection.ctrl.Size.Height;
 					} 
 					else
 					{ 
-						while (currentSelection.ctrl.Location.Y - OrigTop > MaxUp)
+						while (currentSelection.ctrl.Location.Y - NewTop > MaxUp)
 						{ 
-							OrigTop += VGridPixels;
-							NewEnd -= VGridPixels;
+							NewTop += VGridPixels;
+							NewHeight -= VGridPixels;
 						} 
 
-						while (OrigTop - currentSelection.ctrl.Location.Y > MaxHeight)
+						while (NewTop - currentSelection.ctrl.Location.Y > MaxHeight)
 						{ 
-							OrigTop -= VGridPixels;
-							NewEnd += VGridPixels;
+							NewTop -= VGridPixels;
+							NewHeight += VGridPixels;
 						} 
 
-						if (currentSelection.ctrl.Location.Y - OrigTop > MaxUp)
+						if (currentSelection.ctrl.Location.Y - NewTop > MaxUp)
 						{ 
-							OrigTop = currentSelection.ctrl.Location.Y;
-							NewEnd = currentSelection.ctrl.Size.Height;
+							NewTop = currentSelection.ctrl.Location.Y;
+							NewHeight = currentSelection.ctrl.Size.Height;
 						} 
 					} 
 				} 
@@ -849,21 +849,21 @@ namespace CyveDex.Controls
 			{ 
 				if (MaxDown > 0 || MaxHeight > 0)
 				{ 
-					NewEnd = dragReferenceSize.Height + YDiff;
+					NewHeight = dragReferenceSize.Height + YDiff;
 
 					if (VGridPixels > 1)
 					{ 
-						this.SizeToGrid (OrigTop, ref NewEnd, 0, frame.panel.DisplayRectangle.Bottom, frame.VerticalGrid);
+						this.SizeToGrid (NewTop, ref NewHeight, 0, frame.panel.DisplayRectangle.Bottom, frame.VerticalGrid);
 					} 
 
-					while (NewEnd - currentSelection.ctrl.Size.Height > MaxDown)
+					while (NewHeight - currentSelection.ctrl.Size.Height > MaxDown)
 					{ 
-						NewEnd -= VGridPixels;
+						NewHeight -= VGridPixels;
 					} 
 
-					while (currentSelection.ctrl.Size.Height - NewEnd > MaxHeight)
+					while (currentSelection.ctrl.Size.Height - NewHeight > MaxHeight)
 					{ 
-						NewEnd += VGridPixels;
+						NewHeight += VGridPixels;
 					} 
 				} 
 			} 
@@ -873,37 +873,37 @@ namespace CyveDex.Controls
 				if (MaxLeft > 0 || MaxWidth > 0)
 				{ 
 					bool success = true;
-					OrigLeft = dragReferencePoint.X + XDiff;
-					NewSize = dragReferenceSize.Width - XDiff;
+					NewLeft = dragReferencePoint.X + XDiff;
+					NewWidth = dragReferenceSize.Width - XDiff;
 
 					if (HGridPixels > 1)
 					{ 
-						success = this.StartToGrid (ref OrigLeft, ref NewSize, 0, frame.panel.DisplayRectangle.Left, HGridPixels);
+						success = this.StartToGrid (ref NewLeft, ref NewWidth, 0, frame.panel.DisplayRectangle.Left, HGridPixels);
 					} 
 
 					if (!success)
 					{ 
-						OrigLeft = currentSelection.ctrl.Location.X;
-						NewSize = currentSelection.ctrl.Size.Width;
+						NewLeft = currentSelection.ctrl.Location.X;
+						NewWidth = currentSelection.ctrl.Size.Width;
 					} 
 					else
 					{ 
-						while (currentSelection.ctrl.Location.X - OrigLeft > MaxLeft)
+						while (currentSelection.ctrl.Location.X - NewLeft > MaxLeft)
 						{ 
-							OrigLeft++;
-							NewSize--;
+							NewLeft++;
+							NewWidth--;
 						} 
 
-						while (OrigLeft - currentSelection.ctrl.Location.X > MaxWidth)
+						while (NewLeft - currentSelection.ctrl.Location.X > MaxWidth)
 						{ 
-							OrigLeft--;
-							NewSize++;
+							NewLeft--;
+							NewWidth++;
 						} 
 
-						if (currentSelection.ctrl.Location.X - OrigLeft > MaxLeft)
+						if (currentSelection.ctrl.Location.X - NewLeft > MaxLeft)
 						{ 
-							OrigLeft = currentSelection.ctrl.Location.X;
-							NewSize = currentSelection.ctrl.Size.Width;
+							NewLeft = currentSelection.ctrl.Location.X;
+							NewWidth = currentSelection.ctrl.Size.Width;
 						} 
 					} 
 				} 
@@ -912,33 +912,33 @@ namespace CyveDex.Controls
 			{ 
 				if (MaxRight > 0 || MaxWidth > 0)
 				{ 
-					NewSize = dragReferenceSize.Width + XDiff;
+					NewWidth = dragReferenceSize.Width + XDiff;
 
 					if (HGridPixels > 1)
 					{ 
-						this.SizeToGrid (OrigLeft, ref NewSize, 0, frame.panel.DisplayRectangle.Right, frame.HorizontalGrid);
+						this.SizeToGrid (NewLeft, ref NewWidth, 0, frame.panel.DisplayRectangle.Right, frame.HorizontalGrid);
 					} 
 
-					while (NewSize - currentSelection.ctrl.Size.Width > MaxRight)
+					while (NewWidth - currentSelection.ctrl.Size.Width > MaxRight)
 					{ 
-						NewSize -= HGridPixels;
+						NewWidth -= HGridPixels;
 					} 
 
-					while (currentSelection.ctrl.Size.Width - NewSize > MaxWidth)
+					while (currentSelection.ctrl.Size.Width - NewWidth > MaxWidth)
 					{ 
-						NewSize += HGridPixels;
+						NewWidth += HGridPixels;
 					} 
 				} 
 			} 
 
 			// From here on, these variables hold deltas from the current bounds rather than
 			// absolute targets.
-			XDiff = OrigLeft - currentSelection.ctrl.Location.X;
-			YDiff = OrigTop - currentSelection.ctrl.Location.Y;
-			NewSize -= currentSelection.ctrl.Size.Width;
-			NewEnd -= currentSelection.ctrl.Size.Height;
+			XDiff = NewLeft - currentSelection.ctrl.Location.X;
+			YDiff = NewTop - currentSelection.ctrl.Location.Y;
+			NewWidth -= currentSelection.ctrl.Size.Width;
+			NewHeight -= currentSelection.ctrl.Size.Height;
 
-			if (XDiff != 0 || YDiff != 0 || NewEnd != 0 || NewSize != 0)
+			if (XDiff != 0 || YDiff != 0 || NewHeight != 0 || NewWidth != 0)
 			{ 
 				this.AddMoveUndo();
 
@@ -953,9 +953,9 @@ namespace CyveDex.Controls
 							thisCEI.ctrl.Left += XDiff;
 							thisCEI.ctrl.Width -= XDiff;
 						} 
-						else if (NewSize != 0)
+						else if (NewWidth != 0)
 						{ 
-							thisCEI.ctrl.Width += NewSize;
+							thisCEI.ctrl.Width += NewWidth;
 						} 
 
 						if (YDiff != 0)
@@ -963,9 +963,9 @@ namespace CyveDex.Controls
 							thisCEI.ctrl.Top += YDiff;
 							thisCEI.ctrl.Height -= YDiff;
 						} 
-						else if (NewEnd != 0)
+						else if (NewHeight != 0)
 						{ 
-							thisCEI.ctrl.Height += NewEnd;
+							thisCEI.ctrl.Height += NewHeight;
 						} 
 					}
 				} 
@@ -976,13 +976,13 @@ namespace CyveDex.Controls
 		//---------------------------------------------------------------
 		private bool StartToGrid (ref int Start, ref int Size, int MinSize, int MinStart, int GridPixels)
 		{ 
-			int OrigEnd, XDiff, NewStart, NewSize;
+			int OrigEnd, remainder, NewStart, NewSize;
  
 			OrigEnd = Start + Size;
-			XDiff = (Start - MinStart) % GridPixels;
-			NewStart = Start - XDiff;
+			remainder = (Start - MinStart) % GridPixels;
+			NewStart = Start - remainder;
 
-			if (XDiff > GridPixels / 2)
+			if (remainder > GridPixels / 2)
 			{ 
 				NewStart += GridPixels;
 			} 
@@ -1233,21 +1233,19 @@ namespace CyveDex.Controls
 					}
 				}
 
-				int count2 = count;
+				CodeExpression[] ctrls = new CodeExpression [count];
 
-				CodeExpression[] ctrls = new CodeExpression [count2];
-
-				for (count = 0; count < count2; count++)
+				for (int i = 0; i < count; i++)
 				{ 
-					ctrls [count] = new CodeVariableReferenceExpression (varNames [count]);
+					ctrls [i] = new CodeVariableReferenceExpression (varNames [i]);
 				} 
 
-				CodeExpression[] parameters2 = {new CodeArrayCreateExpression (typeof (System.Windows.Forms.Control), ctrls)};
+				CodeExpression[] addRangeParameters = {new CodeArrayCreateExpression (typeof (System.Windows.Forms.Control), ctrls)};
 				CodeMethodReferenceExpression method = new CodeMethodReferenceExpression ();
 				method.MethodName = "AddRange";
 				method.TargetObject = new CodeVariableReferenceExpression ("Panel.Controls");
-				CodeMethodInvokeExpression resume = new CodeMethodInvokeExpression (method, parameters2);
-				Method.Statements.Add (resume);
+				CodeMethodInvokeExpression addRange = new CodeMethodInvokeExpression (method, addRangeParameters);
+				Method.Statements.Add (addRange);
 
 				if (writer != null)
 				{
@@ -2501,9 +2499,9 @@ namespace CyveDex.Controls
 				sizes.Enabled = multipleSelection;
 			} 
 
-			foreach (MenuItem layouts in menu.MenuItems [13].MenuItems)
+			foreach (MenuItem stacks in menu.MenuItems [13].MenuItems)
 			{
-				layouts.Enabled = multipleSelection;
+				stacks.Enabled = multipleSelection;
 			} 
 
 			foreach (MenuItem fitToGrid in menu.MenuItems [14].MenuItems)
@@ -2575,17 +2573,17 @@ namespace CyveDex.Controls
 
 				CodeCompileUnit unit = new CodeCompileUnit();
 				CodeNamespace ns = new CodeNamespace ("CyveDex.PanelCopying");
-				CodeTypeDeclaration btnClass = new CodeTypeDeclaration ("ControlCopies");
+				CodeTypeDeclaration copiesClass = new CodeTypeDeclaration ("ControlCopies");
 				CodeMemberMethod buildMethod = new CodeMemberMethod ();
 
-				btnClass.BaseTypes.Add (typeof (ControlCopyBase));
+				copiesClass.BaseTypes.Add (typeof (ControlCopyBase));
 				buildMethod.Name = "AddCopies";
 				buildMethod.Attributes = MemberAttributes.Public | MemberAttributes.Override;
 				buildMethod.Parameters.Add (new CodeParameterDeclarationExpression (typeof (PanelBase), "Panel"));
 
 				unit.Namespaces.Add (ns);
-				ns.Types.Add (btnClass);
-				btnClass.Members.Add (buildMethod);
+				ns.Types.Add (copiesClass);
+				copiesClass.Members.Add (buildMethod);
 				ResourceWriter writer = SaveSelectedControls (buildMethod);
 
 				if (writer != null)
@@ -2594,8 +2592,7 @@ namespace CyveDex.Controls
 					// this copy.
 					unit.UserData.Add ("Res", true);
 				} 
-				DataObject data;
-				data = new DataObject ("FrameFormat", unit);
+				DataObject data = new DataObject ("FrameFormat", unit);
 				Clipboard.SetDataObject (data);
 				busy = false;
 				Point p = PointToClient (Cursor.Position);
@@ -2620,8 +2617,7 @@ namespace CyveDex.Controls
 			IDataObject data = Clipboard.GetDataObject();
 			if (Clipboard.ContainsData ("FrameFormat"))
 			{ 
-				object fileInfo = data.GetData ("FrameFormat", false);
-				CodeCompileUnit CCU = fileInfo as CodeCompileUnit;
+				CodeCompileUnit CCU = data.GetData ("FrameFormat", false) as CodeCompileUnit;
 
 				if (CCU != null)
 				{ 
@@ -2667,9 +2663,7 @@ namespace CyveDex.Controls
 
 					if (results.Errors.HasErrors)
 					{
-						string text = "";
-						int count = results.Errors.Count;
-						text = count.ToString() + " Errors:";
+						string text = results.Errors.Count.ToString() + " Errors:";
 
 						for (int i = 0; i < results.Errors.Count; i++)
 						{
