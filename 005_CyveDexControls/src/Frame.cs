@@ -7,7 +7,6 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Xml;
 
@@ -98,14 +97,7 @@ namespace CyveDex.Controls
 		}
 
 		public delegate void GetAddListEventHandler(out ArrayList AddList, out ArrayList ComponentAddList, out string[] References);
-		private GetAddListEventHandler d;
-		public event GetAddListEventHandler GetAddList
-		{
-			[MethodImpl(MethodImplOptions.Synchronized)]
-			add { d += value; }
-			[MethodImpl(MethodImplOptions.Synchronized)]
-			remove { d -= value; }
-		}
+		public event GetAddListEventHandler GetAddList;
 
 		private bool titleEnabled;
 		private Color titleLeftColor;
@@ -675,7 +667,7 @@ namespace CyveDex.Controls
 				try
 				{
 					doc.Load(filename);
-					e = (XmlElement) doc.DocumentElement;
+					e = doc.DocumentElement;
 					// Lists are replaced only when the root element is "Addables"; any other root
 					// leaves them unchanged.
 					if (e != null && e.Name == "Addables")
@@ -858,12 +850,12 @@ namespace CyveDex.Controls
 		{
 			// Subscribers are asked only while nothing has been loaded and no add list file is
 			// set, so a file always takes precedence over the event.
-			if (addList.Count == 0 && addListFile == "" && d != null)
+			if (addList.Count == 0 && addListFile == "" && GetAddList != null)
 			{
 				ArrayList AddList;
 				ArrayList ComponentAddList;
 				string[] References;
-				d(out AddList, out ComponentAddList, out References);
+				GetAddList(out AddList, out ComponentAddList, out References);
 				addList.Clear();
 				// The event's lists replace the fields outright; a null list from a subscriber
 				// becomes an empty one.
