@@ -15,7 +15,7 @@ namespace CyveDex.Panel
 			DialNeedle DialNeedle1 = new DialNeedle();
 			Dial Dial1 = new Dial();
 			{
-				// The needle must be attached before line 21, which reaches it through
+				// The needle must be attached before the next line, which reaches it through
 				// Dial1.Needle and would otherwise find no needle to bind.
 				Dial1.Needle = DialNeedle1;
 				// The needle follows the data source named "Speed"; the source name is all that

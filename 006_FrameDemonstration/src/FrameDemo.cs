@@ -1173,12 +1173,12 @@ namespace FrameDemonstration
 				context.MainForm.Show();
 
 				// We show the Splash Screen at least for 2 seconds
-				int dwElapsed = 2000 - (Environment.TickCount - tickStart);
-                if (dwElapsed > 0)
+				int remaining = 2000 - (Environment.TickCount - tickStart);
+                if (remaining > 0)
                 {
                     // This sleep blocks the UI thread, so the freshly shown main form does not
                     // repaint or respond until the splash minimum has elapsed.
-                    System.Threading.Thread.Sleep(dwElapsed);
+                    System.Threading.Thread.Sleep(remaining);
                 }
                 // The form is closed and the static reference cleared so the splash can be
                 // collected; later idle passes never get here because the handler was removed
